@@ -1,0 +1,6 @@
+public class StaticClass
+{
+    public static int levelIndex;
+    public static int targetcars;
+    public static int carsdestroyed;
+}
