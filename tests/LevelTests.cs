@@ -15,7 +15,7 @@ public class LevelTests
 
     public LevelTests()
     {
-        StaticClass.levelIndex = StaticClass.carsdestroyed = 0;
+        StaticClass.levelIndex = StaticClass.targetcars = StaticClass.carsdestroyed = 0;
         new GameObject("levels") { tag = "Levels" }.AddComponent<LevelMasterHandler>().levelcompletepanel = panel;
         (goats.gate = Obj()).AddComponent<Animator>();
         goats.goatstorelease = new GameObject[6];
