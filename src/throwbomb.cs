@@ -22,7 +22,7 @@ public class throwbomb : MonoBehaviour
         {
             // GameObject.Find only sees active objects, so level 5 needs an active object named
             // "Throwbumb".
-            GameObject.Find("Throwbumb").gameObject.SetActive(false);
+            GameObject.Find("Throwbumb").SetActive(false);
             throwbtn.SetActive(false);
         }
     }

@@ -55,7 +55,6 @@ namespace UnityEngine
             Engine.scene.Add(this);
         }
 
-        public GameObject gameObject => this;
         public void SetActive(bool value) => activeSelf = value;
 
         public T AddComponent<T>() where T : Component, new()
